@@ -27,7 +27,7 @@ namespace MainProg						//ВАЖНО
 		
 		protected void Form1_Closed(object sender, EventArgs e)
 		{
-			ctrl.SaveFormPosition();
+			ctrl.SaveFormPosition(this);
 		}
 		
 		protected void Form1_Activated(object sender, EventArgs e)
@@ -37,24 +37,31 @@ namespace MainProg						//ВАЖНО
 		
 		protected void button1_Click(object sender, EventArgs e)
 		{
-			мвм = new MATRIXVECTORMULTIPLY();
-			VECTOR в = new VECTOR(3);
-			мвм.matrix.Cell[0,0] = Convert.ToDouble(textBox4.Text);
-			мвм.matrix.Cell[1,0] = Convert.ToDouble(textBox5.Text);
-			мвм.matrix.Cell[2,0] = Convert.ToDouble(textBox6.Text);
-			мвм.matrix.Cell[0,1] = Convert.ToDouble(textBox7.Text);
-			мвм.matrix.Cell[1,1] = Convert.ToDouble(textBox8.Text);
-			мвм.matrix.Cell[2,1] = Convert.ToDouble(textBox9.Text);
-			мвм.matrix.Cell[0,2] = Convert.ToDouble(textBox10.Text);
-			мвм.matrix.Cell[1,2] = Convert.ToDouble(textBox11.Text);
-			мвм.matrix.Cell[2,2] = Convert.ToDouble(textBox12.Text);
-			мвм.vector.Cell[0] = Convert.ToDouble(textBox13.Text);
-			мвм.vector.Cell[1] = Convert.ToDouble(textBox14.Text);
-			мвм.vector.Cell[2] = Convert.ToDouble(textBox15.Text);
-			в = мвм.Multiply();
-			textBox1.Text = Convert.ToString(в.Cell[0]);
-			textBox2.Text = Convert.ToString(в.Cell[1]);
-			textBox3.Text = Convert.ToString(в.Cell[2]);
+			try
+			{
+				мвм = new MATRIXVECTORMULTIPLY();
+				VECTOR в = new VECTOR(3);
+				мвм.matrix.Cell[0,0] = Convert.ToDouble(textBox4.Text);
+				мвм.matrix.Cell[1,0] = Convert.ToDouble(textBox5.Text);
+				мвм.matrix.Cell[2,0] = Convert.ToDouble(textBox6.Text);
+				мвм.matrix.Cell[0,1] = Convert.ToDouble(textBox7.Text);
+				мвм.matrix.Cell[1,1] = Convert.ToDouble(textBox8.Text);
+				мвм.matrix.Cell[2,1] = Convert.ToDouble(textBox9.Text);
+				мвм.matrix.Cell[0,2] = Convert.ToDouble(textBox10.Text);
+				мвм.matrix.Cell[1,2] = Convert.ToDouble(textBox11.Text);
+				мвм.matrix.Cell[2,2] = Convert.ToDouble(textBox12.Text);
+				мвм.vector.Cell[0] = Convert.ToDouble(textBox13.Text);
+				мвм.vector.Cell[1] = Convert.ToDouble(textBox14.Text);
+				мвм.vector.Cell[2] = Convert.ToDouble(textBox15.Text);
+				в = мвм.Multiply();
+				textBox1.Text = Convert.ToString(в.Cell[0]);
+				textBox2.Text = Convert.ToString(в.Cell[1]);
+				textBox3.Text = Convert.ToString(в.Cell[2]);
+			}
+			catch (FormatException ex)
+			{
+				MessageBox.Show(ex.Message);
+			}
 		}
 	}
 	
@@ -74,13 +81,17 @@ namespace MainProg						//ВАЖНО
 				rd = new StreamReader(curFile);
 				
 				string sx, sy;
-				sx = rd.ReadLine();
-				pos.X = Convert.ToInt32(sx);
-				sx = rd.ReadLine();
-				pos.Y = Convert.ToInt32(sx);
-				this.positioned=true; 
-				// Form.ActiveForm is null when no form of the application is active.
-				Form.ActiveForm.Location = pos;
+				try
+				{
+					sx = rd.ReadLine();
+					pos.X = Convert.ToInt32(sx);
+					sx = rd.ReadLine();
+					pos.Y = Convert.ToInt32(sx);
+					this.positioned=true; 
+					// Form.ActiveForm is null when no form of the application is active.
+					Form.ActiveForm.Location = pos;
+				}
+				catch (FormatException) { }
 				
 				rd.Close();
 			}
@@ -88,13 +99,14 @@ namespace MainProg						//ВАЖНО
 		/// <summary>
 		/// The file holds two lines, X then Y, the order LoadFromPosition reads them.
 		/// </summary>
-		public void SaveFormPosition()
+		public void SaveFormPosition(Form form)
 		{
 			StreamWriter wr;
 			// A relative path, so the file lands in the current working directory.
 			wr = new StreamWriter(curFile);
 			
-			pos = Form.ActiveForm.Location;
+			// A minimized window's Location can be off-screen; RestoreBounds keeps where it stood.
+			pos = form.WindowState == FormWindowState.Minimized ? form.RestoreBounds.Location : form.Location;
 			string s;
 			s = Convert.ToString(pos.X);
 			wr.WriteLine(s);
@@ -114,7 +126,7 @@ namespace MainProg						//ВАЖНО
 		
 		SAVE_FORM_POSITION формаПоложениеФайла;
 		
-		public void SaveFormPosition() { формаПоложениеФайла.SaveFormPosition(); }
+		public void SaveFormPosition(Form form) { формаПоложениеФайла.SaveFormPosition(form); }
 		public void LoadFromPosition() { формаПоложениеФайла.LoadFromPosition(); }
 	}
 	

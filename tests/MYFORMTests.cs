@@ -48,26 +48,33 @@ namespace MainProg
 			return form;
 		}
 		
+		Form closed;
+		
+		// Closes the first form other than skip to become active, while a modal loop or Application.Run waits.
+		void CloseActiveBut(Form skip)
+		{
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+			timer.Interval = 50;
+			timer.Tick += new EventHandler((s, e) => { if (Form.ActiveForm != null && Form.ActiveForm != skip) { timer.Stop(); closed = Form.ActiveForm; closed.Close(); } });
+			timer.Start();
+		}
+		
 		[Fact]
 		public void StartShowsMatrixVectorButtonAndResultColumns()
 		{
-			Form shown = null;
-			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-			timer.Interval = 50;
-			timer.Tick += new EventHandler((s, e) => { if (Form.ActiveForm != null) { timer.Stop(); shown = Form.ActiveForm; shown.Close(); } });
-			timer.Start();
+			CloseActiveBut(null);
 			// No options.txt here: the first activation leaves the window where it opened.
 			typeof(MYFORM).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 			// Columns left to right: the matrix's three, the vector, the button, the result.
 			int left = -1;
 			foreach (int first in new int[] { 4, 7, 10, 13, 0, 1 })
 			{
-				Control top = Field(shown, first == 0 ? "button1" : "textBox" + first);
+				Control top = Field(closed, first == 0 ? "button1" : "textBox" + first);
 				Assert.True(top.Left > left);
 				left = top.Left;
 				for (int row = 1; first != 0 && row < 3; row++)
 				{
-					Control below = Field(shown, "textBox" + (first + row));
+					Control below = Field(closed, "textBox" + (first + row));
 					Assert.Equal(left, below.Left);
 					Assert.True(below.Top > top.Top);
 					top = below;
@@ -85,17 +92,27 @@ namespace MainProg
 				Field(form, "textBox" + n).Text = typed[n - 4];
 			((Button)Field(form, "button1")).PerformClick();
 			Assert.Equal(new[] { "9", "21", "35" }, new[] { Field(form, "textBox1").Text, Field(form, "textBox2").Text, Field(form, "textBox3").Text });
+			// An empty box is reported in a message box, not thrown.
+			Field(form, "textBox15").Text = "";
+			CloseActiveBut(form);
+			((Button)Field(form, "button1")).PerformClick();
+			Assert.NotNull(closed);
 			form.Close();
 		}
 		
 		[Fact]
 		public void CloseSavesPositionXThenY()
 		{
-			TESTFORM form = ShowActive();
-			form.Location = new Point(123, 145);
-			Application.DoEvents();
-			form.Close();
-			Assert.Equal(new[] { "123", "145" }, File.ReadAllLines("options.txt"));
+			// Minimized, no form of the application is active.
+			foreach (FormWindowState state in new[] { FormWindowState.Normal, FormWindowState.Minimized })
+			{
+				TESTFORM form = ShowActive();
+				form.Location = new Point(123, 145);
+				form.WindowState = state;
+				Pump(() => (Form.ActiveForm == null) == (state == FormWindowState.Minimized));
+				form.Close();
+				Assert.Equal(new[] { "123", "145" }, File.ReadAllLines("options.txt"));
+			}
 		}
 		
 		[Fact]
