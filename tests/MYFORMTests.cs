@@ -106,6 +106,7 @@ namespace MainProg
 			// Minimized, no form of the application is active.
 			foreach (FormWindowState state in new[] { FormWindowState.Normal, FormWindowState.Minimized })
 			{
+				File.Delete("options.txt");
 				TESTFORM form = ShowActive();
 				form.Location = new Point(123, 145);
 				form.WindowState = state;
