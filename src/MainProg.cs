@@ -32,7 +32,7 @@ namespace MainProg						//ВАЖНО
 		
 		protected void Form1_Activated(object sender, EventArgs e)
 		{
-			ctrl.LoadFromPosition();
+			ctrl.LoadFormPosition();
 		}
 		
 		protected void button1_Click(object sender, EventArgs e)
@@ -71,7 +71,7 @@ namespace MainProg						//ВАЖНО
 		public bool positioned = false;
 		public Point pos;
 		public String curFile = "options.txt";
-		public void LoadFromPosition()
+		public void LoadFormPosition()
 		{
 			// The positioned flag makes the restore run once, on the first activation; later
 			// activations would otherwise snap the window back.
@@ -97,7 +97,7 @@ namespace MainProg						//ВАЖНО
 			}
 		}
 		/// <summary>
-		/// The file holds two lines, X then Y, the order LoadFromPosition reads them.
+		/// The file holds two lines, X then Y, the order LoadFormPosition reads them.
 		/// </summary>
 		public void SaveFormPosition(Form form)
 		{
@@ -127,7 +127,7 @@ namespace MainProg						//ВАЖНО
 		SAVE_FORM_POSITION формаПоложениеФайла;
 		
 		public void SaveFormPosition(Form form) { формаПоложениеФайла.SaveFormPosition(form); }
-		public void LoadFromPosition() { формаПоложениеФайла.LoadFromPosition(); }
+		public void LoadFormPosition() { формаПоложениеФайла.LoadFormPosition(); }
 	}
 	
 	
