@@ -40,7 +40,6 @@ namespace MainProg						//ВАЖНО
 			try
 			{
 				мвм = new MATRIXVECTORMULTIPLY();
-				VECTOR в = new VECTOR(3);
 				мвм.matrix.Cell[0,0] = Convert.ToDouble(textBox4.Text);
 				мвм.matrix.Cell[1,0] = Convert.ToDouble(textBox5.Text);
 				мвм.matrix.Cell[2,0] = Convert.ToDouble(textBox6.Text);
@@ -53,7 +52,7 @@ namespace MainProg						//ВАЖНО
 				мвм.vector.Cell[0] = Convert.ToDouble(textBox13.Text);
 				мвм.vector.Cell[1] = Convert.ToDouble(textBox14.Text);
 				мвм.vector.Cell[2] = Convert.ToDouble(textBox15.Text);
-				в = мвм.Multiply();
+				VECTOR в = мвм.Multiply();
 				textBox1.Text = Convert.ToString(в.Cell[0]);
 				textBox2.Text = Convert.ToString(в.Cell[1]);
 				textBox3.Text = Convert.ToString(в.Cell[2]);
@@ -80,13 +79,10 @@ namespace MainProg						//ВАЖНО
 				StreamReader rd;
 				rd = new StreamReader(curFile);
 				
-				string sx, sy;
 				try
 				{
-					sx = rd.ReadLine();
-					pos.X = Convert.ToInt32(sx);
-					sx = rd.ReadLine();
-					pos.Y = Convert.ToInt32(sx);
+					pos.X = Convert.ToInt32(rd.ReadLine());
+					pos.Y = Convert.ToInt32(rd.ReadLine());
 					this.positioned=true; 
 					// Form.ActiveForm is null when no form of the application is active.
 					Form.ActiveForm.Location = pos;
